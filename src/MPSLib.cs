@@ -188,6 +188,15 @@ namespace MPSLib
         void isDVDPath([In, MarshalAs(UnmanagedType.BStr)] string bstrPath);
     }
 
+    [ComImport, Guid("99680D1C-5E4A-4347-AAA7-F65AE76870B2"), CoClass(typeof(StormPlayerClass))]
+    public interface StormPlayer : IPelvetraPlayer, _IPelvetraPlayerEvents_Event
+    {
+    }
+
+    public interface mediaCollection
+    {
+    }
+
     /// <summary>
     /// A dispatch-only event interface: the player raises events by DispId, so these ids must not
     /// change or events reach the wrong handler.
@@ -253,6 +262,32 @@ namespace MPSLib
         void OnWMPlayerOpened();
     }
 
+    [ComEventInterface(typeof(_IPelvetraPlayerEvents), typeof(_IPelvetraPlayerEvents_EventProvider)), ComVisible(false)]
+    public interface _IPelvetraPlayerEvents_Event
+    {
+        event _IPelvetraPlayerEvents_OnPlayStatusChangeEventHandler OnPlayStatusChange;
+        event _IPelvetraPlayerEvents_OnVideoChangedEventHandler OnVideoChanged;
+        event _IPelvetraPlayerEvents_OnErrorInfoEventHandler OnErrorInfo;
+        event _IPelvetraPlayerEvents_OnBufferingEventHandler OnBuffering;
+        event _IPelvetraPlayerEvents_OnDShowOpenedEventHandler OnDShowOpened;
+        event _IPelvetraPlayerEvents_OnRealOpenedEventHandler OnRealOpened;
+        event _IPelvetraPlayerEvents_OnDVDOpenedEventHandler OnDVDOpened;
+        event _IPelvetraPlayerEvents_OnQTOpenedEventHandler OnQTOpened;
+        event _IPelvetraPlayerEvents_OnFlashOpenedEventHandler OnFlashOpened;
+        event _IPelvetraPlayerEvents_OnEnterFullScreenEventHandler OnEnterFullScreen;
+        event _IPelvetraPlayerEvents_OnLeaveFullScreenEventHandler OnLeaveFullScreen;
+        event _IPelvetraPlayerEvents_OnVolumeChangedEventHandler OnVolumeChanged;
+        event _IPelvetraPlayerEvents_OnBalanceChangedEventHandler OnBalanceChanged;
+        event _IPelvetraPlayerEvents_OnMuteChangedEventHandler OnMuteChanged;
+        event _IPelvetraPlayerEvents_OnDisplayModeChangedEventHandler OnDisplayModeChanged;
+        event _IPelvetraPlayerEvents_OnProgressEventHandler OnProgress;
+        event _IPelvetraPlayerEvents_OnMediaAttributeChangedEventHandler OnMediaAttributeChanged;
+        event _IPelvetraPlayerEvents_OnPlayRateChangedEventHandler OnPlayRateChanged;
+        event _IPelvetraPlayerEvents_OnAudioPluginSetupEventHandler OnAudioPluginSetup;
+        event _IPelvetraPlayerEvents_OnVideoPluginSetupEventHandler OnVideoPluginSetup;
+        event _IPelvetraPlayerEvents_OnWMPlayerOpenedEventHandler OnWMPlayerOpened;
+    }
+
     /// <summary>
     /// The method bodies come from the COM runtime through InternalCall; a managed body or a
     /// changed signature would no longer reach the native object.
@@ -310,6 +345,27 @@ namespace MPSLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x26)]
         public virtual extern void isDVDPath([In, MarshalAs(UnmanagedType.BStr)] string bstrPath);
+        public virtual extern event _IPelvetraPlayerEvents_OnPlayStatusChangeEventHandler OnPlayStatusChange;
+        public virtual extern event _IPelvetraPlayerEvents_OnVideoChangedEventHandler OnVideoChanged;
+        public virtual extern event _IPelvetraPlayerEvents_OnErrorInfoEventHandler OnErrorInfo;
+        public virtual extern event _IPelvetraPlayerEvents_OnBufferingEventHandler OnBuffering;
+        public virtual extern event _IPelvetraPlayerEvents_OnDShowOpenedEventHandler OnDShowOpened;
+        public virtual extern event _IPelvetraPlayerEvents_OnRealOpenedEventHandler OnRealOpened;
+        public virtual extern event _IPelvetraPlayerEvents_OnDVDOpenedEventHandler OnDVDOpened;
+        public virtual extern event _IPelvetraPlayerEvents_OnQTOpenedEventHandler OnQTOpened;
+        public virtual extern event _IPelvetraPlayerEvents_OnFlashOpenedEventHandler OnFlashOpened;
+        public virtual extern event _IPelvetraPlayerEvents_OnEnterFullScreenEventHandler OnEnterFullScreen;
+        public virtual extern event _IPelvetraPlayerEvents_OnLeaveFullScreenEventHandler OnLeaveFullScreen;
+        public virtual extern event _IPelvetraPlayerEvents_OnVolumeChangedEventHandler OnVolumeChanged;
+        public virtual extern event _IPelvetraPlayerEvents_OnBalanceChangedEventHandler OnBalanceChanged;
+        public virtual extern event _IPelvetraPlayerEvents_OnMuteChangedEventHandler OnMuteChanged;
+        public virtual extern event _IPelvetraPlayerEvents_OnDisplayModeChangedEventHandler OnDisplayModeChanged;
+        public virtual extern event _IPelvetraPlayerEvents_OnProgressEventHandler OnProgress;
+        public virtual extern event _IPelvetraPlayerEvents_OnMediaAttributeChangedEventHandler OnMediaAttributeChanged;
+        public virtual extern event _IPelvetraPlayerEvents_OnPlayRateChangedEventHandler OnPlayRateChanged;
+        public virtual extern event _IPelvetraPlayerEvents_OnAudioPluginSetupEventHandler OnAudioPluginSetup;
+        public virtual extern event _IPelvetraPlayerEvents_OnVideoPluginSetupEventHandler OnVideoPluginSetup;
+        public virtual extern event _IPelvetraPlayerEvents_OnWMPlayerOpenedEventHandler OnWMPlayerOpened;
     }
 
     [ComImport, Guid("AAA32E41-84A3-4164-9B0A-8A9267C8578E"), TypeLibType(0x1040)]
@@ -323,5 +379,10 @@ namespace MPSLib
         object get_namedAttribute([In, MarshalAs(UnmanagedType.BStr)] string name);
         [DispId(4), SpecialName]
         void set_namedAttribute([In, MarshalAs(UnmanagedType.BStr)] string name, [In, MarshalAs(UnmanagedType.Struct)] object pAttVal);
+    }
+
+    [ComImport, Guid("AAA32E41-84A3-4164-9B0A-8A9267C8578E"), CoClass(typeof(MediaClass))]
+    public interface Media : IMedia
+    {
     }
 }
