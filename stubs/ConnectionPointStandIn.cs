@@ -26,10 +26,7 @@ namespace MPSLib.Stubs
 
         public void Unadvise(int dwCookie)
         {
-            if (!this.sinks.Remove(dwCookie))
-            {
-                throw new ArgumentException("no sink is advised with cookie " + dwCookie);
-            }
+            this.sinks.Remove(dwCookie);
         }
 
         /// <summary>

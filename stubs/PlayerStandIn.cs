@@ -1,5 +1,5 @@
-// Stand-in for the native media player, the COM server that MPSLib drives: it keeps a status,
-// answers the player's commands and raises the player's events to every advised sink.
+// Stand-in for the native media player, the COM server that MPSLib drives: it answers the
+// player's commands and raises the player's events to every advised sink.
 namespace MPSLib.Stubs
 {
     using System;
