@@ -161,7 +161,7 @@ namespace MPSLib
     /// DispId, so inserting, removing or reordering a method shifts every later call to the wrong
     /// native function.
     /// </summary>
-    [ComImport, Guid("99680D1C-5E4A-4347-AAA7-F65AE76870B2"), TypeLibType(0x1040)]
+    [ComImport, Guid("99680D1C-5E4A-4347-AAA7-F65AE76870B2"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPelvetraPlayer
     {
         /// <summary>
@@ -201,7 +201,7 @@ namespace MPSLib
     /// A dispatch-only event interface: the player raises events by DispId, so these ids must not
     /// change or events reach the wrong handler.
     /// </summary>
-    [ComImport, Guid("D68328DA-EC95-43E7-94C1-B58D9B5FF946"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(0x1000)]
+    [ComImport, Guid("D68328DA-EC95-43E7-94C1-B58D9B5FF946"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IPelvetraPlayerEvents
     {
         [DispId(1)]
@@ -237,28 +237,21 @@ namespace MPSLib
         void OnMuteChanged([In] int bMute);
         [DispId(15)]
         void OnDisplayModeChanged([In, ComAliasName("MPSLib.KRVIDEODISPLAYMODE")] KRVIDEODISPLAYMODE newMode);
-        /// <summary>
-        /// 0x10 to 0x15 continue the run of ids after 15, so 0x10 is 16 and 0x15 is 21; the hex
-        /// form does not change the value.
-        /// </summary>
-        [DispId(0x10)]
+        [DispId(16)]
         void OnProgress([In] int lTimeFormat, [In] double rtPos, [In] double rtDur);
         /// <summary>
         /// AttValue is a VARIANT marshalled as Struct, so its managed type depends on the attribute
         /// being reported.
         /// </summary>
-        [DispId(0x11)]
+        [DispId(17)]
         void OnMediaAttributeChanged([In, MarshalAs(UnmanagedType.Interface)] Media pMedia, [In, MarshalAs(UnmanagedType.BStr)] string bstAttName, [In, MarshalAs(UnmanagedType.Struct)] object AttValue);
-        [DispId(0x12)]
+        [DispId(18)]
         void OnPlayRateChanged([In, ComAliasName("MPSLib.KRPLAYERRATE")] KRPLAYERRATE playRate);
-        [DispId(0x13)]
+        [DispId(19)]
         void OnAudioPluginSetup();
-        /// <summary>
-        /// 20 is 0x14, between 0x13 and 0x15, so the sequence has no gap.
-        /// </summary>
         [DispId(20)]
         void OnVideoPluginSetup();
-        [DispId(0x15)]
+        [DispId(21)]
         void OnWMPlayerOpened();
     }
 
@@ -340,10 +333,7 @@ namespace MPSLib
         [DispId(33), MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern mediaCollection rawParse([In, MarshalAs(UnmanagedType.BStr)] string URL);
-        /// <summary>
-        /// 0x26 is 38, the same id isDVDPath has on IPelvetraPlayer.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x26)]
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(38)]
         public virtual extern void isDVDPath([In, MarshalAs(UnmanagedType.BStr)] string bstrPath);
         public virtual extern event _IPelvetraPlayerEvents_OnPlayStatusChangeEventHandler OnPlayStatusChange;
         public virtual extern event _IPelvetraPlayerEvents_OnVideoChangedEventHandler OnVideoChanged;
@@ -368,7 +358,7 @@ namespace MPSLib
         public virtual extern event _IPelvetraPlayerEvents_OnWMPlayerOpenedEventHandler OnWMPlayerOpened;
     }
 
-    [ComImport, Guid("AAA32E41-84A3-4164-9B0A-8A9267C8578E"), TypeLibType(0x1040)]
+    [ComImport, Guid("AAA32E41-84A3-4164-9B0A-8A9267C8578E"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IMedia
     {
         [DispId(3), SpecialName]

@@ -31,7 +31,7 @@ namespace MPSLib.Stubs
                 return;
             }
             this.Status(KRPLAYERSTATUS.PS_Opened);
-            this.Events.Raise(0x11, OpenMedia(bstrURL), "URL", bstrURL);
+            this.Events.Raise(17, OpenMedia(bstrURL), "URL", bstrURL);
         }
 
         public void play()
