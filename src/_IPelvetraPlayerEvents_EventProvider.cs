@@ -36,29 +36,13 @@ namespace MPSLib
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
             // Interface ID of the outgoing event interface, passed by reference as
             // FindConnectionPoint requires.
-            System.Guid g = new global::System.Guid(new byte[] {
-                    218, 
-                    40, 
-                    131, 
-                    214, 
-                    149, 
-                    236, 
-                    231, 
-                    67, 
-                    148, 
-                    193, 
-                    181, 
-                    141, 
-                    155, 
-                    95, 
-                    249, 
-                    70});
+            System.Guid g = typeof(MPSLib._IPelvetraPlayerEvents).GUID;
             // FindConnectionPoint asks the container for the connection point of the event
             // interface identified by g. A failing HRESULT surfaces as an exception;
             // m_ConnectionPoint then stays null, and the add that called Init fails before any
             // Advise.
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+            m_ConnectionPoint = tmp;
             // Init is only reached while no connection point is held, so any earlier list is null
             // or belonged to a connection already released. Starting a new empty list keeps the
             // list and the connection point paired.
