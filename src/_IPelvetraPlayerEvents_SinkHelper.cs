@@ -35,7 +35,7 @@ namespace MPSLib
         /// assigns it, so 0 here means the sink has not been given one.
         /// </summary>
         public int m_dwCookie;
-        public void OnPlayStatusChange(KRPLAYERSTATUS a)
+        public void OnPlayStatusChange(KRPLAYERSTATUS eStatus)
         {
             // Each field holds a single delegate that whoever wires up the sink assigns; with no
             // handler the callback returns without error, so the player never sees a failure for
@@ -44,15 +44,15 @@ namespace MPSLib
             {
                 // Any exception the handler throws is not caught here and travels back out through
                 // the callback to the player that raised it.
-                m_OnPlayStatusChangeDelegate(a);
+                m_OnPlayStatusChangeDelegate(eStatus);
                 return;
             }
         }
-        public void OnVideoChanged(int a, int b)
+        public void OnVideoChanged(int lWidth, int lHeight)
         {
             if (m_OnVideoChangedDelegate != null)
             {
-                m_OnVideoChangedDelegate(a, b);
+                m_OnVideoChangedDelegate(lWidth, lHeight);
                 return;
             }
         }
@@ -60,19 +60,19 @@ namespace MPSLib
         /// The error text is passed through as received, including null or empty, with no check or
         /// change.
         /// </summary>
-        public void OnErrorInfo(string a)
+        public void OnErrorInfo(string bstErrorInfo)
         {
             if (m_OnErrorInfoDelegate != null)
             {
-                m_OnErrorInfoDelegate(a);
+                m_OnErrorInfoDelegate(bstErrorInfo);
                 return;
             }
         }
-        public void OnBuffering(int a)
+        public void OnBuffering(int lPercent)
         {
             if (m_OnBufferingDelegate != null)
             {
-                m_OnBufferingDelegate(a);
+                m_OnBufferingDelegate(lPercent);
                 return;
             }
         }
@@ -148,19 +148,19 @@ namespace MPSLib
                 return;
             }
         }
-        public void OnMuteChanged(int a)
+        public void OnMuteChanged(int bMute)
         {
             if (m_OnMuteChangedDelegate != null)
             {
-                m_OnMuteChangedDelegate(a);
+                m_OnMuteChangedDelegate(bMute);
                 return;
             }
         }
-        public void OnDisplayModeChanged(KRVIDEODISPLAYMODE a)
+        public void OnDisplayModeChanged(KRVIDEODISPLAYMODE newMode)
         {
             if (m_OnDisplayModeChangedDelegate != null)
             {
-                m_OnDisplayModeChangedDelegate(a);
+                m_OnDisplayModeChangedDelegate(newMode);
                 return;
             }
         }
@@ -168,11 +168,11 @@ namespace MPSLib
         /// The three progress values go to the handler in the same order they arrive; nothing here
         /// scales, checks or clamps them.
         /// </summary>
-        public void OnProgress(int a, double b, double c)
+        public void OnProgress(int lTimeFormat, double rtPos, double rtDur)
         {
             if (m_OnProgressDelegate != null)
             {
-                m_OnProgressDelegate(a, b, c);
+                m_OnProgressDelegate(lTimeFormat, rtPos, rtDur);
                 return;
             }
         }
@@ -180,19 +180,19 @@ namespace MPSLib
         /// The Media object, attribute name and value are handed over as received; the value stays
         /// typed as object, so the handler has to cast it itself.
         /// </summary>
-        public void OnMediaAttributeChanged(Media a, string b, object c)
+        public void OnMediaAttributeChanged(Media pMedia, string bstAttName, object AttValue)
         {
             if (m_OnMediaAttributeChangedDelegate != null)
             {
-                m_OnMediaAttributeChangedDelegate(a, b, c);
+                m_OnMediaAttributeChangedDelegate(pMedia, bstAttName, AttValue);
                 return;
             }
         }
-        public void OnPlayRateChanged(KRPLAYERRATE a)
+        public void OnPlayRateChanged(KRPLAYERRATE playRate)
         {
             if (m_OnPlayRateChangedDelegate != null)
             {
-                m_OnPlayRateChangedDelegate(a);
+                m_OnPlayRateChangedDelegate(playRate);
                 return;
             }
         }
